@@ -45,6 +45,7 @@ namespace WordSmart
 		{
 			// This call is required by the Win32 Forms Designer.
 			InitializeComponent();
+			AddinBeginShutdown += delegate { DoShutdown(); };
 		}
 
         /// <summary>
@@ -358,7 +359,7 @@ namespace WordSmart
                 wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingCity" + rd, account.SHIPPING_CITY);
                 wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingState" + rd, account.SHIPPING_STATE);
                 wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingPostalCode" + rd, account.SHIPPING_POSTAL_CODE);
-                wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingCountry" + rd, account.NAME);
+                wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingCountry" + rd, account.SHIPPING_COUNTRY);
                 wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingPhone" + rd, account.SHIPPING_PHONE_NUMBER);
                 wordManager.ReplaceAndRestoreSelection(ld + "Account.ShippingFax" + rd, account.SHIPPING_FAX_NUMBER);
                 wordManager.ReplaceAndRestoreSelection(ld + "Account.OtherAddress" + rd, account.OTHER_ADDRESS);
@@ -547,9 +548,7 @@ namespace WordSmart
                 wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactEmailAddress" + rd, opp.Opportunity_ContactEmailAddress);
                 wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactMobilePhone" + rd, opp.Opportunity_ContactMobilePhone);
                 wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactOtherPhone" + rd, opp.Opportunity_ContactOtherPhone);
-                wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactEmailAddress" + rd, opp.Opportunity_ContactEmailAddress);
-                wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactMobilePhone" + rd, opp.Opportunity_ContactMobilePhone);
-                wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactOtherPhone" + rd, opp.Opportunity_ContactOtherPhone);
+                wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactFaxNumber" + rd, opp.Opportunity_ContactFaxNumber);
                 wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.ContactPhoneNumber" + rd, opp.Opportunity_ContactPhoneNumber);
                 wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.PrimaryAddress" + rd, opp.Opportunity_PrimaryAddress);
                 wordManager.ReplaceAndRestoreSelection(ld + "Opportunity.PrimaryCity" + rd, opp.Opportunity_PrimaryCity);

@@ -54,7 +54,7 @@ namespace WordSmart
 				if ( config.PersistOptions == 1 )
 				{
 					this.textEmailAddress.Text = config.EmailAddress;
-					this.textPassword.Text = QuasaRa.Addins.Common.EncDec.Decrypt( config.Password, "ENCRYPTION_KEY_PLACEHOLDER" );
+					this.textPassword.Text = QuasaRa.Addins.Common.EncDec.Decrypt( config.Password, "ENCRYPTION_KEY" );
 					this.checkEditRemember.Checked = true;
 					// With a remembered login this signs in and builds page 2 before the form is
 					// shown. With an empty entity list it goes straight to DoMerge.
@@ -380,7 +380,7 @@ namespace WordSmart
 				{
 					// PersistOptions 1 is what makes the constructor restore these values and skip
 					// page 1.
-					config.SetConfig( textEmailAddress.Text, QuasaRa.Addins.Common.EncDec.Encrypt( textPassword.Text, "ENCRYPTION_KEY_PLACEHOLDER" ), 1 );
+					config.SetConfig( textEmailAddress.Text, QuasaRa.Addins.Common.EncDec.Encrypt( textPassword.Text, "ENCRYPTION_KEY" ), 1 );
 				}
 				else
 					config.SetConfig( "", "", 0 );
