@@ -21,15 +21,16 @@ namespace WordSmart.Tests
 	static class UI
 	{
 		static Control invoker;
-		static readonly List<string> serviceOutput = new List<string>();
 
 		static UI()
 		{
+			// The UI thread must not touch this class's fields while its static constructor runs.
 			ManualResetEvent ready = new ManualResetEvent(false);
+			Control control = null;
 			Thread thread = new Thread(() =>
 			{
-				invoker = new Control();
-				invoker.CreateControl();
+				control = new Control();
+				control.CreateControl();
 				ready.Set();
 				Application.Run();
 			});
@@ -37,12 +38,13 @@ namespace WordSmart.Tests
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
 			ready.WaitOne();
+			invoker = control;
 			StartService();
 		}
 
 		public static string[] ServiceOutput
 		{
-			get { lock (serviceOutput) return serviceOutput.ToArray(); }
+			get { lock (ServiceLog.Lines) return ServiceLog.Lines.ToArray(); }
 		}
 
 		public static void Run(Action body)
@@ -110,7 +112,7 @@ namespace WordSmart.Tests
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			string testDir = Path.GetDirectoryName(typeof(UI).Assembly.Location);
+			string testDir = Path.GetDirectoryName(new Uri(typeof(UI).Assembly.CodeBase).LocalPath);
 			string configuration = Path.GetFileName(Path.GetDirectoryName(testDir));
 			string serviceDir = Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "..",
 				"stubs", "QuasaRaService", "bin", configuration, "net10.0"));
@@ -119,11 +121,14 @@ namespace WordSmart.Tests
 			{
 				WorkingDirectory = serviceDir,
 				UseShellExecute = false,
-				RedirectStandardOutput = true
+				RedirectStandardOutput = true,
+				RedirectStandardError = true
 			};
 			Process service = Process.Start(start);
-			service.OutputDataReceived += (s, e) => { lock (serviceOutput) serviceOutput.Add(e.Data); };
+			service.OutputDataReceived += (s, e) => { lock (ServiceLog.Lines) ServiceLog.Lines.Add(e.Data); };
+			service.ErrorDataReceived += (s, e) => { lock (ServiceLog.Lines) ServiceLog.Lines.Add(e.Data); };
 			service.BeginOutputReadLine();
+			service.BeginErrorReadLine();
 			AppDomain.CurrentDomain.ProcessExit += (s, e) => service.Kill();
 			AppDomain.CurrentDomain.DomainUnload += (s, e) => service.Kill();
 			Environment.SetEnvironmentVariable("QUASARA_SERVICE_URL",
@@ -133,7 +138,16 @@ namespace WordSmart.Tests
 				try { new TcpClient("127.0.0.1", port).Close(); return; }
 				catch (SocketException) { Thread.Sleep(100); }
 			}
-			throw new TimeoutException("The QuasaRa service stand-in did not start.");
+			throw new TimeoutException("The QuasaRa service stand-in did not start: " + string.Join("\n", ServiceOutput));
 		}
+	}
+
+	/// <summary>
+	/// What the service stand-in printed; apart from UI so that its readers never wait for UI's
+	/// static constructor.
+	/// </summary>
+	static class ServiceLog
+	{
+		public static readonly List<string> Lines = new List<string>();
 	}
 }
