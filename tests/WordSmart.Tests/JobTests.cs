@@ -88,7 +88,7 @@ namespace WordSmart.Tests
 				DownloadTemplateForm form = f as DownloadTemplateForm;
 				if (form == null || icons != null)
 					return null;
-				if (Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex == 0)
+				if (Page(form) == 0)
 					return () => SignIn(form, WordWithAddin.Email, WordWithAddin.Password, false);
 				return () =>
 				{
@@ -138,7 +138,7 @@ namespace WordSmart.Tests
 				MergeWizardForm wizard = f as MergeWizardForm;
 				if (wizard == null)
 					return null;
-				if (Find<XtraTabControl>(wizard, "xtraTabControl1").SelectedTabPageIndex == 0)
+				if (Page(wizard) == 0)
 					return () => SignIn(wizard, WordWithAddin.Email, WordWithAddin.Password, false);
 				Control page = Find<XtraTabPage>(wizard, "xtraTabPage2");
 				offered = page.Controls.OfType<SimpleButton>().Where(b => b.Name.StartsWith("btn") && searches.ContainsKey(b.Text))
@@ -197,7 +197,7 @@ namespace WordSmart.Tests
 					return null;
 				return () =>
 				{
-					page = Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex;
+					page = Page(form);
 					form.Close();
 				};
 			}));
@@ -245,6 +245,14 @@ namespace WordSmart.Tests
 			for (int i = 0; i < 50 && !File.Exists(opened); i++)
 				Thread.Sleep(100);
 			Assert.Equal("http://www.crm-vendor.example/Products/toolbarWordHelp.jsp#InsertMergeFields", File.ReadAllText(opened).Trim());
+		}
+
+		/// <summary>
+		/// The page a wizard shows: 0 for sign-in.
+		/// </summary>
+		internal static int Page(Form form)
+		{
+			return Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex;
 		}
 
 		/// <summary>

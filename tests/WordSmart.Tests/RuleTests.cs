@@ -8,6 +8,7 @@ using DevExpress.XtraTab;
 using QuasaRa.Addins.Common;
 using Xunit;
 using static WordSmart.Tests.UI;
+using static WordSmart.Tests.JobTests;
 
 namespace WordSmart.Tests
 {
@@ -16,11 +17,6 @@ namespace WordSmart.Tests
 	/// </summary>
 	public class RuleTests
 	{
-		static int Page(Form form)
-		{
-			return Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex;
-		}
-
 		[Fact]
 		public void A_refused_sign_in_shows_the_service_reason_and_stays_on_the_sign_in_page()
 		{
