@@ -824,6 +824,8 @@ namespace WordSmart
         /// </summary>
         private void adxCommandBarButton3_Click(object sender)
         {
+            MergeWizardForm form = null;
+
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -873,7 +875,7 @@ namespace WordSmart
                     // With no recognised prefix, the wizard is not shown and nothing is logged.
                     if (types.Count > 0)
                     {
-                        MergeWizardForm form = new MergeWizardForm(HostApplication, types);
+                        form = new MergeWizardForm(HostApplication, types);
 
                         DialogResult result = form.ShowDialog();
                         if (result == DialogResult.OK)
@@ -921,6 +923,10 @@ namespace WordSmart
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message, "Application Exception");
+            }
+            finally
+            {
+                if (form != null) form.Dispose();
             }
         }
 

@@ -79,11 +79,11 @@ namespace WordSmart
                     {
                         string fileName = row["FILE_NAME"].ToString();
                         int icon;
-                        if (fileName.IndexOf(".dot", fileName.Length - 4, 4) > 0)
+                        if (fileName.Length > 4 && fileName.IndexOf(".dot", fileName.Length - 4, 4) > 0)
                         {
                             icon = 0;
                         }
-                        else if (fileName.IndexOf(".doc", fileName.Length - 4, 4) > 0)
+                        else if (fileName.Length > 4 && fileName.IndexOf(".doc", fileName.Length - 4, 4) > 0)
                         {
                             icon = 1;
                         }

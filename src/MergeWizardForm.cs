@@ -57,7 +57,7 @@ namespace WordSmart
 					this.textPassword.Text = QuasaRa.Addins.Common.EncDec.Decrypt( config.Password, "ENCRYPTION_KEY" );
 					this.checkEditRemember.Checked = true;
 					// With a remembered login this signs in and builds page 2 before the form is
-					// shown. With an empty entity list it goes straight to DoMerge.
+					// shown. With an empty entity list it signs in and goes straight to DoMerge.
 					GoToPage2();
 				}
 				else
@@ -332,6 +332,7 @@ namespace WordSmart
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "QuasaRa Merge Wizard";
+            this.Load += new System.EventHandler(this.MergeWizardForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.xtraTabControl1)).EndInit();
             this.xtraTabControl1.ResumeLayout(false);
             this.xtraTabPage1.ResumeLayout(false);
@@ -476,13 +477,21 @@ namespace WordSmart
 					MessageBox.Show( ex.Message, "Application Exception" );
 				}
 			}
-			else
+			else if ( QuasaRa.Addins.Common.QuasaRaManager.Login( this.textEmailAddress.Text, this.textPassword.Text ) )
 			{
-				// With no entity types there is nothing to pick, so the user and organisation data
-				// are gathered and the dialog closes with OK.
-				DoMerge();
+				// With no entity types there is nothing to pick, so after the sign-in the user and
+				// organisation data are gathered and the dialog closes with OK, unless DoMerge fails.
+				UpdateConfig();
 				this.DialogResult = DialogResult.OK;
+				DoMerge();
 			}
+		}
+
+		private void MergeWizardForm_Load(object sender, System.EventArgs e)
+		{
+			// ShowDialog clears the OK that a merge in the constructor set, so it is set again here.
+			if ( entityList.Count == 0 && itemTable.Count == 2 )
+				this.DialogResult = DialogResult.OK;
 		}
 
 		private void btn_Click(object sender, System.EventArgs e)
@@ -545,14 +554,15 @@ namespace WordSmart
 
 			try
 			{
-				// Hashtable.Add throws if a key already exists. The catch reports it, and the
-				// dialog result is not changed here.
-				this.itemTable.Add( "User", QuasaRa.Addins.Common.QuasaRaManager.GetItemForMerge( "User", 0 ) );
-				this.itemTable.Add( "Organization", QuasaRa.Addins.Common.QuasaRaManager.GetItemForMerge( "Organization", 0 ) );
+				// A second call replaces the entries, so Merge can be tried again after a failure.
+				this.itemTable[ "User" ] = QuasaRa.Addins.Common.QuasaRaManager.GetItemForMerge( "User", 0 );
+				this.itemTable[ "Organization" ] = QuasaRa.Addins.Common.QuasaRaManager.GetItemForMerge( "Organization", 0 );
 			}
 			catch ( Exception ex )
 			{
 				MessageBox.Show( ex.Message, "QuasaRa Alert" );
+				// The dialog does not close with OK over an incomplete item table.
+				this.DialogResult = DialogResult.None;
 			}
 			finally
 			{

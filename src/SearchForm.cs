@@ -620,7 +620,8 @@ namespace WordSmart
 			try
 			{
 				Cursor.Current = Cursors.WaitCursor;
-				// An empty search term never calls the service; it only clears the grid.
+				// An empty search term never calls the service; it only clears the grid, as an empty
+				// result does.
 				if (textBoxSearch.Text.Length > 0)
 				{
 					DataSet results = QuasaRaManager.FindItems(itemType, textBoxSearch.Text, showOnlyMine, showOnlyActive);
@@ -653,6 +654,9 @@ namespace WordSmart
 				else
 				{
 					gridControl1.DataSource = null;
+					gridControl1.Enabled = false;
+					btnSelect.Enabled = false;
+					labelCount.Text = "No items";
 				}
 			}
 			catch (QuasaRaException ex)

@@ -120,6 +120,41 @@ namespace WordSmart.Tests
 		}
 
 		[Fact]
+		public void A_merge_whose_organisation_cannot_be_fetched_shows_why_and_changes_nothing()
+		{
+			WordWithAddin.Forget();
+			WordWithAddin word = null;
+			bool merged = false;
+			List<string> messages = Drive(() =>
+			{
+				word = new WordWithAddin("«Account.Name»|«Org.Name»");
+				word.Click("Run Merge Wizard...");
+			}, f =>
+			{
+				SearchForm search = f as SearchForm;
+				if (search != null)
+					return () =>
+					{
+						Find<TextEdit>(search, "textBoxSearch").Text = "Manufacturing";
+						Find<SimpleButton>(search, "btnGo").PerformClick();
+						Find<SimpleButton>(search, "btnSelect").PerformClick();
+					};
+				if (!(f is MergeWizardForm))
+					return null;
+				if (Page(f) == 0)
+					return () => JobTests.SignIn(f, "carol@bluebird.example", "carol-secret", false);
+				if (merged)
+					return f.Close;
+				if (Find<Label>(f, "lblAccount").Text == "<none selected>")
+					return () => Find<SimpleButton>(f, "btnAccount").PerformClick();
+				return () => { merged = true; Find<SimpleButton>(f, "btnMerge").PerformClick(); };
+			});
+			Assert.Equal(new[] { "QuasaRa Alert: Your organization does not exist." }, messages);
+			Run(() => Assert.Equal("«Account.Name»|«Org.Name»", word.Text));
+			Assert.DoesNotContain(ServiceOutput, line => line != null && line.Contains("user=carol@bluebird.example"));
+		}
+
+		[Fact]
 		public void An_empty_document_library_shows_its_message_instead_of_the_list()
 		{
 			WordWithAddin.Forget();
@@ -157,6 +192,14 @@ namespace WordSmart.Tests
 					Find<CheckEdit>(form, "checkEditMine").Checked = true;
 					Assert.Equal("1 item", count.Text);
 					Find<TextEdit>(form, "textBoxSearch").Text = "nothing like this";
+					Find<SimpleButton>(form, "btnGo").PerformClick();
+					Assert.Equal("No items", count.Text);
+					Assert.False(Find<SimpleButton>(form, "btnSelect").Enabled);
+
+					Find<TextEdit>(form, "textBoxSearch").Text = "acme";
+					Find<SimpleButton>(form, "btnGo").PerformClick();
+					Assert.True(Find<SimpleButton>(form, "btnSelect").Enabled);
+					Find<TextEdit>(form, "textBoxSearch").Text = "";
 					Find<SimpleButton>(form, "btnGo").PerformClick();
 					Assert.Equal("No items", count.Text);
 					Assert.False(Find<SimpleButton>(form, "btnSelect").Enabled);
