@@ -179,6 +179,8 @@ namespace WordSmart
             catch (Exception exp)
             {
                 MessageBox.Show(exp.Message, "QuasaRa Alert");
+                // The Open button's own OK result must not report a failed download as success.
+                this.DialogResult = DialogResult.None;
             }
         }
 

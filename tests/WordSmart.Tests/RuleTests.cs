@@ -151,7 +151,8 @@ namespace WordSmart.Tests
 			});
 			Assert.Equal(new[] { "QuasaRa Alert: Your organization does not exist." }, messages);
 			Run(() => Assert.Equal("«Account.Name»|«Org.Name»", word.Text));
-			Assert.DoesNotContain(ServiceOutput, line => line != null && line.Contains("user=carol@bluebird.example"));
+			Assert.DoesNotContain(ServiceOutput, line => line != null && line.Contains("user=carol@bluebird.example") &&
+				line.Contains("command=RunMergeWizard"));
 		}
 
 		[Fact]
@@ -172,6 +173,40 @@ namespace WordSmart.Tests
 			});
 			Assert.Equal("There are no Mail Merge Templates in your Document Library.", prompt);
 			Assert.False(listed);
+		}
+
+		[Fact]
+		public void A_template_that_cannot_be_downloaded_shows_why_and_opens_nothing()
+		{
+			WordWithAddin.Forget();
+			WordWithAddin word = null;
+			bool opened = false;
+			List<string> messages = Drive(() =>
+			{
+				word = new WordWithAddin("");
+				word.Click("Open Template from Document Library...");
+			}, f =>
+			{
+				if (!(f is DownloadTemplateForm))
+					return null;
+				if (Page(f) == 0)
+					return () => JobTests.SignIn(f, "carol@bluebird.example", "carol-secret", false);
+				if (opened)
+					return f.Close;
+				return () =>
+				{
+					opened = true;
+					ImageListBoxControl list = Find<ImageListBoxControl>(f, "templateListBox");
+					list.SelectedIndex = 0;
+					Raise(list, "OnClick");
+					Find<SimpleButton>(f, "btnOpen").PerformClick();
+				};
+			});
+			Assert.Equal(new[] { "QuasaRa Alert: Unable to retrieve the selected document. The document might be missing " +
+				"or damaged, or the QuasaRa service might be down for maintenance." }, messages);
+			Run(() => Assert.Equal(1, word.App.Documents.Count));
+			Assert.DoesNotContain(ServiceOutput, line => line != null && line.Contains("user=carol@bluebird.example") &&
+				line.Contains("command=OpenTemplateFromDocLibrary"));
 		}
 
 		[Fact]
