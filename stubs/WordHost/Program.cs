@@ -128,9 +128,12 @@ namespace WordHost
             return result;
         }
 
+        // Mono's TextBox can report a selection that ends past its text (select all, with line
+        // breaks), so the position is first kept within the text.
         private int ToDocument(int position)
         {
             string text = box.Text;
+            position = Math.Min(position, text.Length);
             int result = position;
             for (int i = 1; i < position; i++)
                 if (text[i] == '\n' && text[i - 1] == '\r') result--;
