@@ -92,11 +92,9 @@ namespace WordSmart.Tests
 					return () => SignIn(form, WordWithAddin.Email, WordWithAddin.Password, false);
 				return () =>
 				{
-					ImageListBoxControl list = Find<ImageListBoxControl>(form, "templateListBox");
-					icons = ((ListBox)list).Items.Cast<ImageListBoxItem>().Select(i => i.ImageIndex).ToArray();
-					list.SelectedIndex = 0;
-					Raise(list, "OnClick");
-					Find<SimpleButton>(form, "btnOpen").PerformClick();
+					icons = ((ListBox)Find<ImageListBoxControl>(form, "templateListBox")).Items.Cast<ImageListBoxItem>()
+						.Select(i => i.ImageIndex).ToArray();
+					OpenFirstTemplate(form);
 				};
 			});
 			Assert.Empty(messages);
@@ -129,12 +127,7 @@ namespace WordSmart.Tests
 			{
 				SearchForm search = f as SearchForm;
 				if (search != null)
-					return () =>
-					{
-						Find<TextEdit>(search, "textBoxSearch").Text = searches[(string)Field(search, "itemType")];
-						Find<SimpleButton>(search, "btnGo").PerformClick();
-						Find<SimpleButton>(search, "btnSelect").PerformClick();
-					};
+					return () => SearchAndSelect(search, searches[(string)Field(search, "itemType")]);
 				MergeWizardForm wizard = f as MergeWizardForm;
 				if (wizard == null)
 					return null;
@@ -253,6 +246,27 @@ namespace WordSmart.Tests
 		internal static int Page(Form form)
 		{
 			return Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex;
+		}
+
+		/// <summary>
+		/// Picks the first template in the library list and presses Open.
+		/// </summary>
+		internal static void OpenFirstTemplate(Form form)
+		{
+			ImageListBoxControl list = Find<ImageListBoxControl>(form, "templateListBox");
+			list.SelectedIndex = 0;
+			Raise(list, "OnClick");
+			Find<SimpleButton>(form, "btnOpen").PerformClick();
+		}
+
+		/// <summary>
+		/// Searches for text and presses Select.
+		/// </summary>
+		internal static void SearchAndSelect(SearchForm form, string text)
+		{
+			Find<TextEdit>(form, "textBoxSearch").Text = text;
+			Find<SimpleButton>(form, "btnGo").PerformClick();
+			Find<SimpleButton>(form, "btnSelect").PerformClick();
 		}
 
 		/// <summary>

@@ -133,12 +133,7 @@ namespace WordSmart.Tests
 			{
 				SearchForm search = f as SearchForm;
 				if (search != null)
-					return () =>
-					{
-						Find<TextEdit>(search, "textBoxSearch").Text = "Manufacturing";
-						Find<SimpleButton>(search, "btnGo").PerformClick();
-						Find<SimpleButton>(search, "btnSelect").PerformClick();
-					};
+					return () => SearchAndSelect(search, "Manufacturing");
 				if (!(f is MergeWizardForm))
 					return null;
 				if (Page(f) == 0)
@@ -193,14 +188,7 @@ namespace WordSmart.Tests
 					return () => JobTests.SignIn(f, "carol@bluebird.example", "carol-secret", false);
 				if (opened)
 					return f.Close;
-				return () =>
-				{
-					opened = true;
-					ImageListBoxControl list = Find<ImageListBoxControl>(f, "templateListBox");
-					list.SelectedIndex = 0;
-					Raise(list, "OnClick");
-					Find<SimpleButton>(f, "btnOpen").PerformClick();
-				};
+				return () => { opened = true; OpenFirstTemplate(f); };
 			});
 			Assert.Equal(new[] { "QuasaRa Alert: Unable to retrieve the selected document. The document might be missing " +
 				"or damaged, or the QuasaRa service might be down for maintenance." }, messages);
