@@ -102,201 +102,201 @@ namespace WordSmart
             this.btnHelp2 = new DevExpress.XtraEditors.SimpleButton();
 
 			((System.ComponentModel.ISupportInitialize)(this.xtraTabControl1)).BeginInit();
-			((Control)(this.xtraTabControl1)).SuspendLayout();
-			((Control)(this.xtraTabPage1)).SuspendLayout();
+			this.xtraTabControl1.SuspendLayout();
+			this.xtraTabPage1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.checkEditRemember.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.textPassword.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.textEmailAddress.Properties)).BeginInit();
-			((Control)(this.xtraTabPage2)).SuspendLayout();
+			this.xtraTabPage2.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.templateListBox)).BeginInit();
 			this.SuspendLayout();
             // 
             // xtraTabControl1
             // 
-            ((Control)(this.xtraTabControl1)).Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            this.xtraTabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
-			((Control)(this.xtraTabControl1)).Location = new System.Drawing.Point(-1, -21);
-			((Control)(this.xtraTabControl1)).Name = "xtraTabControl1";
+			this.xtraTabControl1.Location = new System.Drawing.Point(-1, -21);
+			this.xtraTabControl1.Name = "xtraTabControl1";
 			this.xtraTabControl1.SelectedTabPage = this.xtraTabPage1;
-			((Control)(this.xtraTabControl1)).Size = new System.Drawing.Size(445, 320);
-			((Control)(this.xtraTabControl1)).TabIndex = 99;
+			this.xtraTabControl1.Size = new System.Drawing.Size(445, 320);
+			this.xtraTabControl1.TabIndex = 99;
 			this.xtraTabControl1.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
 																							 this.xtraTabPage1,
 																							 this.xtraTabPage2});
-			((Control)(this.xtraTabControl1)).TabStop = false;
-			((Control)(this.xtraTabControl1)).Text = "xtraTabControl1";
+			this.xtraTabControl1.TabStop = false;
+			this.xtraTabControl1.Text = "xtraTabControl1";
 			// 
 			// xtraTabPage1
 			// 
-			((Control)(this.xtraTabPage1)).Controls.Add(this.btnHelp);
-            ((Control)(this.xtraTabPage1)).Controls.Add(this.checkEditRemember);
-			((Control)(this.xtraTabPage1)).Controls.Add(pictureBox1);
-			((Control)(this.xtraTabPage1)).Controls.Add(btnNext1);
-			((Control)(this.xtraTabPage1)).Controls.Add(btnCancel1);
-			((Control)(this.xtraTabPage1)).Controls.Add(textPassword);
-			((Control)(this.xtraTabPage1)).Controls.Add(textEmailAddress);
-			((Control)(this.xtraTabPage1)).Controls.Add(labelPassword);
-			((Control)(this.xtraTabPage1)).Controls.Add(labelEmailAddress);
-			((Control)(this.xtraTabPage1)).Controls.Add(label2);
-			((Control)(this.xtraTabPage1)).Controls.Add(label1);
+			this.xtraTabPage1.Controls.Add(this.btnHelp);
+            this.xtraTabPage1.Controls.Add(this.checkEditRemember);
+			this.xtraTabPage1.Controls.Add(pictureBox1);
+			this.xtraTabPage1.Controls.Add(btnNext1);
+			this.xtraTabPage1.Controls.Add(btnCancel1);
+			this.xtraTabPage1.Controls.Add(textPassword);
+			this.xtraTabPage1.Controls.Add(textEmailAddress);
+			this.xtraTabPage1.Controls.Add(labelPassword);
+			this.xtraTabPage1.Controls.Add(labelEmailAddress);
+			this.xtraTabPage1.Controls.Add(label2);
+			this.xtraTabPage1.Controls.Add(label1);
 			xtraTabPage1.Name = "xtraTabPage1";
 			xtraTabPage1.Size = new System.Drawing.Size(436, 290);
-			((Control)(this.xtraTabPage1)).Text = "xtraTabPage1";
+			this.xtraTabPage1.Text = "xtraTabPage1";
 			// 
 			// btnHelp
 			// 
-			((Control)(this.btnHelp)).Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			((Control)(this.btnHelp)).Location = new System.Drawing.Point(144, 256);
-			((Control)(this.btnHelp)).Name = "btnHelp";
-			((Control)(this.btnHelp)).TabIndex = 27;
-			((Control)(this.btnHelp)).Text = "Help";
-			((Control)(this.btnHelp)).Click += new System.EventHandler(this.btnHelp_Click);
+			this.btnHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnHelp.Location = new System.Drawing.Point(144, 256);
+			this.btnHelp.Name = "btnHelp";
+			this.btnHelp.TabIndex = 27;
+			this.btnHelp.Text = "Help";
+			this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
 			// 
 			// checkEditRemember
 			// 
-			((Control)(this.checkEditRemember)).Location = new System.Drawing.Point(160, 200);
-			((Control)(this.checkEditRemember)).Name = "checkEditRemember";
+			this.checkEditRemember.Location = new System.Drawing.Point(160, 200);
+			this.checkEditRemember.Name = "checkEditRemember";
 			this.checkEditRemember.Properties.Caption = "Remember these settings";
-			((Control)(this.checkEditRemember)).Size = new System.Drawing.Size(192, 19);
-			((Control)(this.checkEditRemember)).TabIndex = 2;
+			this.checkEditRemember.Size = new System.Drawing.Size(192, 19);
+			this.checkEditRemember.TabIndex = 2;
 			// 
 			// pictureBox1
 			// 
 			pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-			((Control)(this.pictureBox1)).Location = new System.Drawing.Point(8, 8);
+			this.pictureBox1.Location = new System.Drawing.Point(8, 8);
 			pictureBox1.Name = "pictureBox1";
-			((Control)(this.pictureBox1)).Size = new System.Drawing.Size(160, 48);
+			this.pictureBox1.Size = new System.Drawing.Size(160, 48);
 			pictureBox1.TabIndex = 26;
 			pictureBox1.TabStop = false;
 			// 
 			// btnNext1
 			// 
-			((Control)(this.btnNext1)).Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			((Control)(this.btnNext1)).Enabled = false;
-			((Control)(this.btnNext1)).Location = new System.Drawing.Point(336, 256);
-			((Control)(this.btnNext1)).Name = "btnNext1";
-			((Control)(this.btnNext1)).TabIndex = 3;
-			((Control)(this.btnNext1)).Text = "Next";
-			((Control)(this.btnNext1)).Click += new System.EventHandler(this.btnNext1_Click);
+			this.btnNext1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnNext1.Enabled = false;
+			this.btnNext1.Location = new System.Drawing.Point(336, 256);
+			this.btnNext1.Name = "btnNext1";
+			this.btnNext1.TabIndex = 3;
+			this.btnNext1.Text = "Next";
+			this.btnNext1.Click += new System.EventHandler(this.btnNext1_Click);
 			// 
 			// btnCancel1
 			// 
-			((Control)(this.btnCancel1)).Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnCancel1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnCancel1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			((Control)(this.btnCancel1)).Location = new System.Drawing.Point(240, 256);
-			((Control)(this.btnCancel1)).Name = "btnCancel1";
-			((Control)(this.btnCancel1)).TabIndex = 4;
-			((Control)(this.btnCancel1)).Text = "Cancel";
+			this.btnCancel1.Location = new System.Drawing.Point(240, 256);
+			this.btnCancel1.Name = "btnCancel1";
+			this.btnCancel1.TabIndex = 4;
+			this.btnCancel1.Text = "Cancel";
 			// 
 			// textPassword
 			// 
 			this.textPassword.EditValue = "";
-			((Control)(this.textPassword)).Location = new System.Drawing.Point(160, 168);
-			((Control)(this.textPassword)).Name = "textPassword";
+			this.textPassword.Location = new System.Drawing.Point(160, 168);
+			this.textPassword.Name = "textPassword";
 			this.textPassword.Properties.PasswordChar = '*';
-			((Control)(this.textPassword)).Size = new System.Drawing.Size(160, 20);
-			((Control)(this.textPassword)).TabIndex = 1;
-			((Control)(this.textPassword)).TextChanged += new System.EventHandler(this.textPassword_TextChanged);
+			this.textPassword.Size = new System.Drawing.Size(160, 20);
+			this.textPassword.TabIndex = 1;
+			this.textPassword.TextChanged += new System.EventHandler(this.textPassword_TextChanged);
 			// 
 			// textEmailAddress
 			// 
 			this.textEmailAddress.EditValue = "";
-			((Control)(this.textEmailAddress)).Location = new System.Drawing.Point(160, 136);
-			((Control)(this.textEmailAddress)).Name = "textEmailAddress";
-			((Control)(this.textEmailAddress)).Size = new System.Drawing.Size(160, 20);
-			((Control)(this.textEmailAddress)).TabIndex = 0;
-			((Control)(this.textEmailAddress)).TextChanged += new System.EventHandler(this.textEmailAddress_TextChanged);
+			this.textEmailAddress.Location = new System.Drawing.Point(160, 136);
+			this.textEmailAddress.Name = "textEmailAddress";
+			this.textEmailAddress.Size = new System.Drawing.Size(160, 20);
+			this.textEmailAddress.TabIndex = 0;
+			this.textEmailAddress.TextChanged += new System.EventHandler(this.textEmailAddress_TextChanged);
 			// 
 			// labelPassword
 			// 
 			labelPassword.BackColor = System.Drawing.Color.Transparent;
-			((Control)(this.labelPassword)).Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			((Control)(this.labelPassword)).Location = new System.Drawing.Point(72, 171);
-			((Control)(this.labelPassword)).Name = "labelPassword";
-			((Control)(this.labelPassword)).Size = new System.Drawing.Size(80, 16);
-			((Control)(this.labelPassword)).TabIndex = 8;
-			((Control)(this.labelPassword)).Text = "Password:";
+			this.labelPassword.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelPassword.Location = new System.Drawing.Point(72, 171);
+			this.labelPassword.Name = "labelPassword";
+			this.labelPassword.Size = new System.Drawing.Size(80, 16);
+			this.labelPassword.TabIndex = 8;
+			this.labelPassword.Text = "Password:";
 			// 
 			// labelEmailAddress
 			// 
 			this.labelEmailAddress.BackColor = System.Drawing.Color.Transparent;
-			((Control)(this.labelEmailAddress)).Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			((Control)(this.labelEmailAddress)).Location = new System.Drawing.Point(72, 139);
-			((Control)(this.labelEmailAddress)).Name = "labelEmailAddress";
-			((Control)(this.labelEmailAddress)).Size = new System.Drawing.Size(80, 16);
-			((Control)(this.labelEmailAddress)).TabIndex = 7;
-			((Control)(this.labelEmailAddress)).Text = "Email Address:";
+			this.labelEmailAddress.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelEmailAddress.Location = new System.Drawing.Point(72, 139);
+			this.labelEmailAddress.Name = "labelEmailAddress";
+			this.labelEmailAddress.Size = new System.Drawing.Size(80, 16);
+			this.labelEmailAddress.TabIndex = 7;
+			this.labelEmailAddress.Text = "Email Address:";
 			// 
 			// label2
 			// 
-			((Control)(this.label2)).Location = new System.Drawing.Point(64, 104);
-			((Control)(this.label2)).Name = "label2";
-			((Control)(this.label2)).Size = new System.Drawing.Size(288, 16);
-			((Control)(this.label2)).TabIndex = 6;
-			((Control)(this.label2)).Text = "To continue, you must login to QuasaRa.";
+			this.label2.Location = new System.Drawing.Point(64, 104);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(288, 16);
+			this.label2.TabIndex = 6;
+			this.label2.Text = "To continue, you must login to QuasaRa.";
 			// 
 			// label1
 			// 
-			((Control)(this.label1)).Location = new System.Drawing.Point(64, 64);
-			((Control)(this.label1)).Name = "label1";
-			((Control)(this.label1)).Size = new System.Drawing.Size(288, 32);
-			((Control)(this.label1)).TabIndex = 5;
-			((Control)(this.label1)).Text = "This wizard helps you find and open a Mail Merge Template from your QuasaRa" +
+			this.label1.Location = new System.Drawing.Point(64, 64);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(288, 32);
+			this.label1.TabIndex = 5;
+			this.label1.Text = "This wizard helps you find and open a Mail Merge Template from your QuasaRa" +
 				" Document Library.";
 			// 
 			// xtraTabPage2
 			// 
-			((Control)(this.xtraTabPage2)).Controls.Add(btnOpen);
-			((Control)(this.xtraTabPage2)).Controls.Add(btnCancel2);
-			((Control)(this.xtraTabPage2)).Controls.Add(labelPrompt);
-			((Control)(this.xtraTabPage2)).Controls.Add(templateListBox);
-			((Control)(this.xtraTabPage2)).Controls.Add(this.btnHelp2);
+			this.xtraTabPage2.Controls.Add(btnOpen);
+			this.xtraTabPage2.Controls.Add(btnCancel2);
+			this.xtraTabPage2.Controls.Add(labelPrompt);
+			this.xtraTabPage2.Controls.Add(templateListBox);
+			this.xtraTabPage2.Controls.Add(this.btnHelp2);
 			xtraTabPage2.Name = "xtraTabPage2";
 			xtraTabPage2.Size = new System.Drawing.Size(436, 290);
-			((Control)(this.xtraTabPage2)).Text = "xtraTabPage2";
+			this.xtraTabPage2.Text = "xtraTabPage2";
 			// 
 			// btnOpen
 			// 
-			((Control)(this.btnOpen)).Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnOpen.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnOpen.DialogResult = System.Windows.Forms.DialogResult.OK;
-			((Control)(this.btnOpen)).Enabled = false;
-			((Control)(this.btnOpen)).Location = new System.Drawing.Point(336, 256);
-			((Control)(this.btnOpen)).Name = "btnOpen";
-			((Control)(this.btnOpen)).TabIndex = 27;
-			((Control)(this.btnOpen)).Text = "Open";
-			((Control)(this.btnOpen)).Click += new System.EventHandler(this.btnOpen_Click);
+			this.btnOpen.Enabled = false;
+			this.btnOpen.Location = new System.Drawing.Point(336, 256);
+			this.btnOpen.Name = "btnOpen";
+			this.btnOpen.TabIndex = 27;
+			this.btnOpen.Text = "Open";
+			this.btnOpen.Click += new System.EventHandler(this.btnOpen_Click);
 			// 
 			// btnCancel2
 			// 
-			((Control)(this.btnCancel2)).Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnCancel2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnCancel2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			((Control)(this.btnCancel2)).Location = new System.Drawing.Point(240, 256);
-			((Control)(this.btnCancel2)).Name = "btnCancel2";
-			((Control)(this.btnCancel2)).TabIndex = 26;
-			((Control)(this.btnCancel2)).Text = "Cancel";
+			this.btnCancel2.Location = new System.Drawing.Point(240, 256);
+			this.btnCancel2.Name = "btnCancel2";
+			this.btnCancel2.TabIndex = 26;
+			this.btnCancel2.Text = "Cancel";
 			// 
 			// labelPrompt
 			// 
-			((Control)(this.labelPrompt)).Location = new System.Drawing.Point(24, 16);
-			((Control)(this.labelPrompt)).Name = "labelPrompt";
-			((Control)(this.labelPrompt)).Size = new System.Drawing.Size(376, 23);
-			((Control)(this.labelPrompt)).TabIndex = 1;
-			((Control)(this.labelPrompt)).Text = "Choose the template you want to use, then click Open.";
+			this.labelPrompt.Location = new System.Drawing.Point(24, 16);
+			this.labelPrompt.Name = "labelPrompt";
+			this.labelPrompt.Size = new System.Drawing.Size(376, 23);
+			this.labelPrompt.TabIndex = 1;
+			this.labelPrompt.Text = "Choose the template you want to use, then click Open.";
 			// 
 			// templateListBox
 			// 
-			((Control)(this.templateListBox)).Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+			this.templateListBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
-			((DevExpress.XtraEditors.BaseImageListBoxControl)(this.templateListBox)).ImageList = this.documentIconList;
-			((DevExpress.XtraEditors.BaseListBoxControl)(this.templateListBox)).ItemHeight = 18;
-			((Control)(this.templateListBox)).Location = new System.Drawing.Point(24, 48);
-			((Control)(this.templateListBox)).Name = "templateListBox";
-			((Control)(this.templateListBox)).Size = new System.Drawing.Size(384, 192);
-			((Control)(this.templateListBox)).TabIndex = 0;
-			((Control)(this.templateListBox)).Click += new System.EventHandler(this.templateListBox_Click);
-			((Control)(this.templateListBox)).DoubleClick += new System.EventHandler(this.btnOpen_Click);
+			this.templateListBox.ImageList = this.documentIconList;
+			this.templateListBox.ItemHeight = 18;
+			this.templateListBox.Location = new System.Drawing.Point(24, 48);
+			this.templateListBox.Name = "templateListBox";
+			this.templateListBox.Size = new System.Drawing.Size(384, 192);
+			this.templateListBox.TabIndex = 0;
+			this.templateListBox.Click += new System.EventHandler(this.templateListBox_Click);
+			this.templateListBox.DoubleClick += new System.EventHandler(this.btnOpen_Click);
 			// 
 			// documentIconList
 			// 
@@ -306,35 +306,35 @@ namespace WordSmart
 			// 
 			// btnHelp2
 			// 
-			((Control)(this.btnHelp2)).Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			((Control)(this.btnHelp2)).Location = new System.Drawing.Point(144, 256);
-			((Control)(this.btnHelp2)).Name = "btnHelp2";
-			((Control)(this.btnHelp2)).TabIndex = 100;
-			((Control)(this.btnHelp2)).Text = "Help";
-			((Control)(this.btnHelp2)).Click += new System.EventHandler(this.btnHelp_Click);
+			this.btnHelp2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnHelp2.Location = new System.Drawing.Point(144, 256);
+			this.btnHelp2.Name = "btnHelp2";
+			this.btnHelp2.TabIndex = 100;
+			this.btnHelp2.Text = "Help";
+			this.btnHelp2.Click += new System.EventHandler(this.btnHelp_Click);
 			// 
 			// DownloadTemplateForm
 			// 
 			this.AcceptButton = this.btnNext1;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.btnCancel1;
-			((Control)(this)).ClientSize = new System.Drawing.Size(440, 294);
-			((Control)(this)).Controls.Add(this.xtraTabControl1);
+			this.ClientSize = new System.Drawing.Size(440, 294);
+			this.Controls.Add(this.xtraTabControl1);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-			((System.Windows.Forms.Form)(this)).MaximizeBox = false;
-			((System.Windows.Forms.Form)(this)).MinimizeBox = false;
-			((Control)(this)).Name = "DownloadTemplateForm";
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "DownloadTemplateForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			((Control)(this)).Text = "Open Template from Document Library";
+			this.Text = "Open Template from Document Library";
 			((System.ComponentModel.ISupportInitialize)(this.xtraTabControl1)).EndInit();
-			((Control)(this.xtraTabControl1)).ResumeLayout(false);
-			((Control)(this.xtraTabPage1)).ResumeLayout(false);
+			this.xtraTabControl1.ResumeLayout(false);
+			this.xtraTabPage1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.checkEditRemember.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.textPassword.Properties)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.textEmailAddress.Properties)).EndInit();
-			((Control)(this.xtraTabPage2)).ResumeLayout(false);
+			this.xtraTabPage2.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.templateListBox)).EndInit();
-			((Control)(this)).ResumeLayout(false);
+			this.ResumeLayout(false);
 
         }
         #endregion
