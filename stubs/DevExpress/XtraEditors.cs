@@ -100,12 +100,20 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public class BaseListBoxControl : ListBox, ISupportInitialize
+	/// <summary>
+	/// A list box whose items are drawn with an image from ImageList: the ImageIndex of an item
+	/// added through Items.Add(value, imageIndex), or the ImageIndexMember of a bound item.
+	/// </summary>
+	public class ImageListBoxControl : ListBox, ISupportInitialize
 	{
-		public BaseListBoxControl()
+		object imageList;
+		string imageIndexMember = "";
+
+		public ImageListBoxControl()
 		{
 			DrawMode = DrawMode.OwnerDrawFixed;
 			IntegralHeight = false;
+			Items = new ImageListBoxItemCollection(base.Items);
 		}
 
 		public void BeginInit()
@@ -116,21 +124,6 @@ namespace DevExpress.XtraEditors
 		public void EndInit()
 		{
 			EndUpdate();
-		}
-	}
-
-	/// <summary>
-	/// A list box whose items are drawn with an image from ImageList: the ImageIndex of an item
-	/// added through Items.Add(value, imageIndex), or the ImageIndexMember of a bound item.
-	/// </summary>
-	public class BaseImageListBoxControl : BaseListBoxControl
-	{
-		object imageList;
-		string imageIndexMember = "";
-
-		public BaseImageListBoxControl()
-		{
-			Items = new ImageListBoxItemCollection(base.Items);
 		}
 
 		public new ImageListBoxItemCollection Items { get; private set; }
@@ -160,10 +153,6 @@ namespace DevExpress.XtraEditors
 			}
 			e.DrawFocusRectangle();
 		}
-	}
-
-	public class ImageListBoxControl : BaseImageListBoxControl
-	{
 	}
 
 	static class ImageListBoxDrawing
