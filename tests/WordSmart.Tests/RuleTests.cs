@@ -8,12 +8,12 @@ using DevExpress.XtraTab;
 using QuasaRa.Addins.Common;
 using Xunit;
 using static WordSmart.Tests.UI;
-using static WordSmart.Tests.JobTests;
+using static WordSmart.Tests.FeatureTests;
 
 namespace WordSmart.Tests
 {
 	/// <summary>
-	/// The rules, branches and error paths the jobs rest on.
+	/// The rules, branches and error paths the features rest on.
 	/// </summary>
 	public class RuleTests
 	{
@@ -28,7 +28,7 @@ namespace WordSmart.Tests
 				if (form == null || Page(form) != 0)
 					return null;
 				if (tries++ == 0)
-					return () => JobTests.SignIn(form, WordWithAddin.Email, "wrong-password", false);
+					return () => SignIn(form, WordWithAddin.Email, "wrong-password", false);
 				return form.Close;
 			});
 			Assert.Equal(new[] { "QuasaRa Exception: Invalid email address or password." }, messages);
@@ -61,7 +61,7 @@ namespace WordSmart.Tests
 				if (form == null)
 					return null;
 				if (Page(form) == 0)
-					return () => JobTests.SignIn(form, WordWithAddin.Email, WordWithAddin.Password, true);
+					return () => SignIn(form, WordWithAddin.Email, WordWithAddin.Password, true);
 				return form.Close;
 			});
 			int wizardPage = -1;
@@ -79,7 +79,7 @@ namespace WordSmart.Tests
 				if (!(f is MergeWizardForm))
 					return null;
 				if (Page(f) == 0)
-					return () => JobTests.SignIn(f, WordWithAddin.Email, WordWithAddin.Password, true);
+					return () => SignIn(f, WordWithAddin.Email, WordWithAddin.Password, true);
 				return f.Close;
 			}));
 			int templatePage = -1;
@@ -109,7 +109,7 @@ namespace WordSmart.Tests
 				if (!(f is MergeWizardForm))
 					return null;
 				if (Page(f) == 0)
-					return () => JobTests.SignIn(f, WordWithAddin.Email, WordWithAddin.Password, false);
+					return () => SignIn(f, WordWithAddin.Email, WordWithAddin.Password, false);
 				offered = Find<XtraTabPage>(f, "xtraTabPage2").Controls.OfType<SimpleButton>()
 					.Where(b => b.Name.StartsWith("btn") && b.Name != "btnMerge" && b.Name != "btnCancel2" && b.Name != "btnHelp2")
 					.Select(b => b.Text).ToArray();
@@ -137,7 +137,7 @@ namespace WordSmart.Tests
 				if (!(f is MergeWizardForm))
 					return null;
 				if (Page(f) == 0)
-					return () => JobTests.SignIn(f, "carol@bluebird.example", "carol-secret", false);
+					return () => SignIn(f, "carol@bluebird.example", "carol-secret", false);
 				if (merged)
 					return f.Close;
 				if (Find<Label>(f, "lblAccount").Text == "<none selected>")
@@ -161,7 +161,7 @@ namespace WordSmart.Tests
 				if (!(f is DownloadTemplateForm))
 					return null;
 				if (Page(f) == 0)
-					return () => JobTests.SignIn(f, "bob@bluebird.example", "bob-secret", false);
+					return () => SignIn(f, "bob@bluebird.example", "bob-secret", false);
 				prompt = Find<Label>(f, "labelPrompt").Text;
 				listed = Find<ImageListBoxControl>(f, "templateListBox").Visible;
 				return f.Close;
@@ -185,7 +185,7 @@ namespace WordSmart.Tests
 				if (!(f is DownloadTemplateForm))
 					return null;
 				if (Page(f) == 0)
-					return () => JobTests.SignIn(f, "carol@bluebird.example", "carol-secret", false);
+					return () => SignIn(f, "carol@bluebird.example", "carol-secret", false);
 				if (opened)
 					return f.Close;
 				return () => { opened = true; OpenFirstTemplate(f); };

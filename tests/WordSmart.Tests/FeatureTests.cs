@@ -15,9 +15,10 @@ using static WordSmart.Tests.UI;
 namespace WordSmart.Tests
 {
 	/// <summary>
-	/// One test a job, each started as a user starts it: from the add-in's button in Word.
+	/// One test per feature of the add-in, each started as a user starts it: from the add-in's
+	/// button in Word.
 	/// </summary>
-	public class JobTests
+	public class FeatureTests
 	{
 		[Fact]
 		public void Word_loads_the_registered_add_in_with_its_menu_and_lets_it_shut_down()
