@@ -1,4 +1,4 @@
-// Description: This class implements a Windows Form that allows to user to search all 
+// Description: This class implements a Windows Form that allows the user to search all 
 // QuasaRa items.
 
 using System;
